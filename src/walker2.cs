@@ -54,8 +54,9 @@ public class walker2 : MonoBehaviour
         // Each horizontal axis changes by at most maxVelocityChange per step. With a limit of 2,
         // going from rest to 10 takes five steps.
         velocityChange.x = Mathf.Clamp(velocityChange.x, -maxVelocityChange, maxVelocityChange);
-        // Vertical velocity is never corrected here, so falls and jumps keep their speed.
-        velocityChange.y = 0;
+        // Vertical velocity is corrected only on a ladder, so falls and jumps keep their speed.
+        if (!climbing)
+            velocityChange.y = 0;
         velocityChange.z = Mathf.Clamp(velocityChange.z, -maxVelocityChange, maxVelocityChange);
         GetComponent<Rigidbody>().AddRelativeForce(velocityChange, ForceMode.VelocityChange);
         // The jump impulse repeats on every step the button is held while ground contact lasts.
