@@ -23,7 +23,7 @@ public class NewBehaviourScript : MonoBehaviour
         transform.position = temp_transform_position;
     }
 
-    public void  Main ()
+    public void  Awake ()
     {
         baseHeight = transform.position.y;
     }

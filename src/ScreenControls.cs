@@ -27,7 +27,7 @@ public class ScreenControls : MonoBehaviour
                 Application.LoadLevel(0);
     }
 
-    public void  Main ()
+    public void  Awake ()
     {
         bool temp_boolean;
         temp_boolean = true;

@@ -21,7 +21,7 @@ public class objectcircle : MonoBehaviour
         transform.Translate(newLocalPosition - transform.position);
     }
 
-    public void  Main ()
+    public void  Awake ()
     {
         startPosition = transform.position;
     }

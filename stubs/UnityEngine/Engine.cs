@@ -19,7 +19,6 @@ namespace UnityEngine
             List<MonoBehaviour> fresh = Behaviours().Where(b => !b.started).ToList();
             fresh.ForEach(b => b.started = true);
             fresh.ForEach(b => GameObject.Call(b, "Awake"));
-            fresh.ForEach(b => GameObject.Call(b, "Main"));
             foreach (MonoBehaviour b in fresh)
                 if (GameObject.Call(b, "Start") is IEnumerator routine)
                     Resume(b, routine);
