@@ -6,7 +6,7 @@ public class NewBehaviourScript : MonoBehaviour
 
     public float timeScale = 0.1f;
     public float moveDistance = 2.0f;
-    public object  baseHeight;
+    public float baseHeight;
 
     public void  Update ()
     {
@@ -15,12 +15,10 @@ public class NewBehaviourScript : MonoBehaviour
         float t = Mathf.Repeat(Time.time * timeScale, 1.0f);
         float f = Mathf.Lerp(0, Mathf.PI * 2, t);
         // Height swings between baseHeight - moveDistance and baseHeight + moveDistance.
-        float newHeight = ((float)baseHeight) - moveDistance * Mathf.Sin(f);
-        Vector3 temp_transform_position;
-        float temp_yfloat;
-        temp_transform_position = transform.position;
-        temp_transform_position.y = temp_yfloat = newHeight;
-        transform.position = temp_transform_position;
+        float newHeight = baseHeight - moveDistance * Mathf.Sin(f);
+        Vector3 position = transform.position;
+        position.y = newHeight;
+        transform.position = position;
     }
 
     public void  Awake ()

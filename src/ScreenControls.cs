@@ -9,7 +9,6 @@ public class ScreenControls : MonoBehaviour
 
     public void  OnGUI ()
     {
-        bool isTrue = true;
         // Buttons sit 60 px from the right edge, so they follow the window width.
         if (GUI.Button(new Rect(Screen.width - 60, 10, 50, 20), full))
         {
@@ -21,7 +20,7 @@ public class ScreenControls : MonoBehaviour
         }
         // quitGame decides whether this button opens quit.html or loads scene index 0.
         if (GUI.Button(new Rect(Screen.width - 60, 40, 50, 20), textval))
-            if (quitGame == isTrue)
+            if (quitGame)
                 Application.OpenURL(@"quit.html");
             else
                 Application.LoadLevel(0);
@@ -29,14 +28,12 @@ public class ScreenControls : MonoBehaviour
 
     public void  Awake ()
     {
-        bool temp_boolean;
-        temp_boolean = true;
         if (Screen.fullScreen)
             full = "normal";
         else
             full = "full";
         // The label reads "quit" only when quitGame is set; otherwise it stays "return".
-        if (quitGame == temp_boolean)
+        if (quitGame)
             textval = "quit";
     }
 }

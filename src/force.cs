@@ -16,22 +16,18 @@ public class force : MonoBehaviour
         // Colliders without a rigidbody are ignored.
         if (other.attachedRigidbody)
         {
-            float temp_velocityfloat;
-            Vector3 temp_otherattachedRigidbodyvelocity;
+            Vector3 velocity;
             // Each axis is written on its own, so the other two keep their current values until
             // they are overwritten.
-            temp_velocityfloat = addx;
-            temp_otherattachedRigidbodyvelocity = other.attachedRigidbody.velocity;
-            temp_otherattachedRigidbodyvelocity.x = temp_velocityfloat;
-            other.attachedRigidbody.velocity = temp_otherattachedRigidbodyvelocity;
-            temp_velocityfloat = addy;
-            temp_otherattachedRigidbodyvelocity = other.attachedRigidbody.velocity;
-            temp_otherattachedRigidbodyvelocity.y = temp_velocityfloat;
-            other.attachedRigidbody.velocity = temp_otherattachedRigidbodyvelocity;
-            temp_velocityfloat = addz;
-            temp_otherattachedRigidbodyvelocity = other.attachedRigidbody.velocity;
-            temp_otherattachedRigidbodyvelocity.z = temp_velocityfloat;
-            other.attachedRigidbody.velocity = temp_otherattachedRigidbodyvelocity;
+            velocity = other.attachedRigidbody.velocity;
+            velocity.x = addx;
+            other.attachedRigidbody.velocity = velocity;
+            velocity = other.attachedRigidbody.velocity;
+            velocity.y = addy;
+            other.attachedRigidbody.velocity = velocity;
+            velocity = other.attachedRigidbody.velocity;
+            velocity.z = addz;
+            other.attachedRigidbody.velocity = velocity;
         }
     }
 

@@ -16,7 +16,7 @@ public class instantiate : MonoBehaviour
         // recolour.
         if (limiter == 1)
         {
-            Transform cube = ((Transform)Instantiate(this.cube, transform.position, Quaternion.identity));
+            Instantiate(cube, transform.position, Quaternion.identity);
             limiter = 0;
         }
         // Reading .material gives this renderer its own material instance.

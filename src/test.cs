@@ -11,7 +11,7 @@ public class test : MonoBehaviour
     {
     	// After ten seconds this spawns one copy, then destroys itself on the following frame.
     	yield return new WaitForSeconds(10.0f);
-    	Transform cube = ((Transform)Instantiate(this.cube, transform.position, Quaternion.identity));
+    	Instantiate(cube, transform.position, Quaternion.identity);
     	yield return null;
     	Destroy(gameObject);
     }

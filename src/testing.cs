@@ -19,14 +19,11 @@ public class testing : MonoBehaviour
         angle += Mathf.PI / 2;
         // The 90° shift points the force from the target back toward the origin. A target at local
         // (0,0,5) gets (0,0,-20).
-        target.attachedRigidbody.AddForce(new Vector3(Mathf.Cos(angle) * (float)horizontalForce, 0, -Mathf.Sin(angle) * (float)horizontalForce));
-        int temp_velocityfloat;
-        Vector3 temp_targetattachedRigidbodyvelocity;
+        target.attachedRigidbody.AddForce(new Vector3(Mathf.Cos(angle) * horizontalForce, 0, -Mathf.Sin(angle) * horizontalForce));
         // Vertical speed is set, not added, to upwardSpeed on every step inside.
-        temp_velocityfloat = upwardSpeed;
-        temp_targetattachedRigidbodyvelocity = target.attachedRigidbody.velocity;
-        temp_targetattachedRigidbodyvelocity.y = temp_velocityfloat;
-        target.attachedRigidbody.velocity = temp_targetattachedRigidbodyvelocity;
+        Vector3 velocity = target.attachedRigidbody.velocity;
+        velocity.y = upwardSpeed;
+        target.attachedRigidbody.velocity = velocity;
     }
 
     public void  Main ()

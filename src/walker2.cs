@@ -82,7 +82,7 @@ public class walker2 : MonoBehaviour
         while (i < contactCount)
         {
             ContactPoint contact = contacts[i];
-            float angle = Vector3.Angle(Vector3.up, collisionInfo.contacts[i].normal);
+            float angle = Vector3.Angle(Vector3.up, contact.normal);
             // Contacts flatter than slopeLimit count as ground: a 30° ramp qualifies, a 50° one
             // does not.
             if (!(angle >= slopeLimit))
@@ -111,14 +111,11 @@ public class walker2 : MonoBehaviour
             transform.parent = null;
         if (collisionInfo.collider.CompareTag("Ladder"))
         {
-            float temp_velocityfloat;
-            Vector3 temp_velocity;
             // Leaving a ladder divides vertical speed by speed. At speed 10, an upward 10 becomes
             // 1.
-            temp_velocityfloat = GetComponent<Rigidbody>().velocity.y / speed;
-            temp_velocity = GetComponent<Rigidbody>().velocity;
-            temp_velocity.y = temp_velocityfloat;
-            GetComponent<Rigidbody>().velocity = temp_velocity;
+            Vector3 velocity = GetComponent<Rigidbody>().velocity;
+            velocity.y /= speed;
+            GetComponent<Rigidbody>().velocity = velocity;
         }
     }
 
