@@ -5,7 +5,7 @@ public class deathmat : MonoBehaviour
 {
     public float minLimit;
 
-    public Vector3 pstart = new Vector3(0, 0, 0);
+    public Vector3 pstart = Vector3.zero;
 
     public void  Update ()
     {

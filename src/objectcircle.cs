@@ -4,8 +4,8 @@ using UnityEngine;
 public class objectcircle : MonoBehaviour
 {
     public float timeScale = 0.1f;
-    public Vector3 majorVector = new Vector3(0, 0, 0);
-    public Vector3 minorVector = new Vector3(0, 0, 0);
+    public Vector3 majorVector = Vector3.zero;
+    public Vector3 minorVector = Vector3.zero;
     UnityScript.Lang.Array objectsOnTop = new UnityScript.Lang.Array();
     Vector3 startPosition;
 

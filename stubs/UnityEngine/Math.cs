@@ -15,6 +15,7 @@ namespace UnityEngine
             this.z = z;
         }
 
+        public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 up => new Vector3(0, 1, 0);
         public float magnitude => Mathf.Sqrt(x * x + y * y + z * z);
 
